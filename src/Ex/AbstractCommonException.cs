@@ -31,7 +31,7 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _title;
             }
         }
 
@@ -40,7 +40,7 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _dtlmsg;
             }
         }
     }

@@ -16,11 +16,12 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return hy;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                hy = value;
             }
         }
 
@@ -31,11 +32,12 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return hz;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                hz = value;
             }
         }
 
@@ -46,11 +48,12 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return ia;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                ia = value;
             }
         }
 
@@ -61,11 +64,12 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return ib;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                ib = value;
             }
         }
     }
@@ -88,12 +92,21 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void PutExDesc(string code, string cnDesc, string enDesc)
         {
+            _exDesc_cn[code] = cnDesc;
+            _exDesc_en[code] = enDesc;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static string GetExDesc(string code)
         {
-            return default;
+            Dictionary<string, string> exDesc =
+                LanguageManager.Instance.CurLangage == LanguageManager.LanguageEnum.Chinese ? _exDesc_cn : _exDesc_en;
+            string desc;
+            if (exDesc.TryGetValue(code, out desc))
+            {
+                return desc;
+            }
+            return GetDefaultExDesc(code);
         }
 
         /// <summary>
@@ -103,7 +116,7 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static string GetDefaultExDesc(string code)
         {
-            return default;
+            return "[" + code + "]";
         }
     }
 }

@@ -18,12 +18,25 @@ namespace Core.Ex
         private string _desc;
         private string _sysEvtTraceId;
 
+        /// <summary>
+        /// An error that another system answered, with the trace id of its event.
+        /// </summary>
+        public ExternalException(string code, string sysEvtTraceId, string exMsg)
+             : base(exMsg, null)
+        {
+            _code = code;
+            _sysEvtTraceId = sysEvtTraceId;
+            _exMsg = exMsg;
+            _desc = ExCodeMsg.GetExDesc(code);
+            FormatExDtlMsg();
+        }
+
         public string Code
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _code;
             }
         }
 
@@ -32,7 +45,7 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _desc;
             }
         }
 
@@ -41,13 +54,15 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _sysEvtTraceId;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void FormatExDtlMsg()
         {
+            _title = _desc;
+            _dtlmsg = string.Format(EXTERNAL_ERROR_MSG_FORMAT, _code + " " + _exMsg);
         }
     }
 }

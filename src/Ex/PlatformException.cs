@@ -14,12 +14,24 @@ namespace Core.Ex
         private string _code;
         private string _desc;
 
+        /// <summary>
+        /// Wraps an exception of this program; ex becomes InnerException.
+        /// </summary>
+        public PlatformException(string code, System.Exception ex)
+             : base(ex)
+        {
+            _code = code;
+            _exMsg = ex.Message;
+            _desc = ExCodeMsg.GetExDesc(code);
+            FormatExDtlMsg();
+        }
+
         public string Code
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _code;
             }
         }
 
@@ -28,13 +40,15 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _desc;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void FormatExDtlMsg()
         {
+            _title = _desc;
+            _dtlmsg = ERROR_MSG_FORMAT;
         }
     }
 }

@@ -19,12 +19,24 @@ namespace Core.Ex
         private string _code;
         private string _desc;
 
+        /// <summary>
+        /// Wraps an exception of a plug-in; ex becomes InnerException.
+        /// </summary>
+        public PluginException(string code, System.Exception ex)
+             : base(ex)
+        {
+            _code = code;
+            _exMsg = ex.Message;
+            _desc = ExCodeMsg.GetExDesc(code);
+            FormatExDtlMsg();
+        }
+
         public string Code
         {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _code;
             }
         }
 
@@ -33,13 +45,16 @@ namespace Core.Ex
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _desc;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void FormatExDtlMsg()
         {
+            _title = _desc;
+            _dtlmsg = string.Format(ERROR_MSG_FORMAT,
+                InnerException.TargetSite?.DeclaringType?.FullName, InnerException.StackTrace);
         }
     }
 }

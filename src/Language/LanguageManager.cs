@@ -6,7 +6,7 @@ namespace Core.Language
     /// </summary>
     public class LanguageManager
     {
-        private static readonly LanguageManager _languageManager;
+        private static readonly LanguageManager _languageManager = new LanguageManager();
         /// <summary>
         /// English is the enum's zero value, so this field reads as English until something assigns
         /// it.
@@ -23,7 +23,7 @@ namespace Core.Language
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _languageManager;
             }
         }
 
@@ -32,12 +32,14 @@ namespace Core.Language
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _curLangage;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                _curLangage = value;
             }
+
         }
 
         /// <summary>
