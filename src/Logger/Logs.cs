@@ -24,14 +24,17 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Logs(ILog ilog)
         {
+            _ILog = ilog;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Debug(object message, Exception exception)
         {
+            _ILog.Debug(message, exception);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Debug(object message)
         {
+            _ILog.Debug(message);
         }
         /// <summary>
         /// The provider controls culture-sensitive formatting such as numbers and dates; the other
@@ -40,6 +43,7 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DebugFormat(IFormatProvider provider, string format, params object[] args)
         {
+            _ILog.DebugFormat(provider, format, args);
         }
         /// <summary>
         /// The one-, two- and three-argument overloads let callers format without allocating a
@@ -48,14 +52,17 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DebugFormat(string format, object arg0, object arg1, object arg2)
         {
+            _ILog.DebugFormat(format, arg0, arg1, arg2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DebugFormat(string format, object arg0, object arg1)
         {
+            _ILog.DebugFormat(format, arg0, arg1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DebugFormat(string format, object arg0)
         {
+            _ILog.DebugFormat(format, arg0);
         }
         /// <summary>
         /// A lone object[] argument binds as the whole args array, not as a single {0} value. Cast
@@ -64,114 +71,142 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DebugFormat(string format, params object[] args)
         {
+            _ILog.DebugFormat(format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Error(object message, Exception exception)
         {
+            _ILog.Error(message, exception);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Error(object message)
         {
+            _ILog.Error(message);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorFormat(IFormatProvider provider, string format, params object[] args)
         {
+            _ILog.ErrorFormat(provider, format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorFormat(string format, object arg0, object arg1, object arg2)
         {
+            _ILog.ErrorFormat(format, arg0, arg1, arg2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorFormat(string format, object arg0, object arg1)
         {
+            _ILog.ErrorFormat(format, arg0, arg1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorFormat(string format, object arg0)
         {
+            _ILog.ErrorFormat(format, arg0);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ErrorFormat(string format, params object[] args)
         {
+            _ILog.ErrorFormat(format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Fatal(object message, Exception exception)
         {
+            _ILog.Fatal(message, exception);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Fatal(object message)
         {
+            _ILog.Fatal(message);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FatalFormat(string format, params object[] args)
         {
+            _ILog.FatalFormat(format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FatalFormat(string format, object arg0, object arg1, object arg2)
         {
+            _ILog.FatalFormat(format, arg0, arg1, arg2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FatalFormat(string format, object arg0, object arg1)
         {
+            _ILog.FatalFormat(format, arg0, arg1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FatalFormat(string format, object arg0)
         {
+            _ILog.FatalFormat(format, arg0);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Info(object message, Exception exception)
         {
+            _ILog.Info(message, exception);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Info(object message)
         {
+            _ILog.Info(message);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InfoFormat(IFormatProvider provider, string format, params object[] args)
         {
+            _ILog.InfoFormat(provider, format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InfoFormat(string format, object arg0, object arg1, object arg2)
         {
+            _ILog.InfoFormat(format, arg0, arg1, arg2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InfoFormat(string format, object arg0, object arg1)
         {
+            _ILog.InfoFormat(format, arg0, arg1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InfoFormat(string format, object arg0)
         {
+            _ILog.InfoFormat(format, arg0);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InfoFormat(string format, params object[] args)
         {
+            _ILog.InfoFormat(format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Warn(object message, Exception exception)
         {
+            _ILog.Warn(message, exception);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Warn(object message)
         {
+            _ILog.Warn(message);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnFormat(IFormatProvider provider, string format, params object[] args)
         {
+            _ILog.WarnFormat(provider, format, args);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnFormat(string format, object arg0, object arg1, object arg2)
         {
+            _ILog.WarnFormat(format, arg0, arg1, arg2);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnFormat(string format, object arg0, object arg1)
         {
+            _ILog.WarnFormat(format, arg0, arg1);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnFormat(string format, object arg0)
         {
+            _ILog.WarnFormat(format, arg0);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void WarnFormat(string format, params object[] args)
         {
+            _ILog.WarnFormat(format, args);
         }
         /// <summary>
         /// Callers can test these flags before building a costly message, so the formatting work is
@@ -182,7 +217,7 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _ILog.IsDebugEnabled;
             }
         }
         public bool IsErrorEnabled
@@ -190,7 +225,7 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _ILog.IsErrorEnabled;
             }
         }
         public bool IsFatalEnabled
@@ -198,7 +233,7 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _ILog.IsFatalEnabled;
             }
         }
         public bool IsInfoEnabled
@@ -206,7 +241,7 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _ILog.IsInfoEnabled;
             }
         }
         public bool IsWarnEnabled
@@ -214,7 +249,7 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _ILog.IsWarnEnabled;
             }
         }
         /// <summary>
@@ -226,7 +261,7 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return _ILog.Logger;
             }
         }
     }
@@ -239,7 +274,7 @@ namespace Core.Logger
         /// <summary>
         /// Static, so every caller in the process shares one logger name.
         /// </summary>
-        private static string logName;
+        private static string logName = "MQLog";
 
         private static Logs _loggerInstance;
         /// <summary>
@@ -250,7 +285,11 @@ namespace Core.Logger
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                if (_loggerInstance == null)
+                {
+                    _loggerInstance = new Logs(LogManager.GetLogger(logName));
+                }
+                return _loggerInstance;
             }
         }
 
@@ -262,12 +301,14 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Error(string msg, Exception ex)
         {
+            LoggerInstance.Error(msg, ex);
         }
 
         /// <summary>Write the error log</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Error(string msg)
         {
+            LoggerInstance.Error(msg);
         }
 
         /// <summary>
@@ -277,26 +318,31 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Error(string svcName, string msg)
         {
+            LoggerInstance.Error(GetCustomMessageString(svcName, msg));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Warn(string msg)
         {
+            LoggerInstance.Warn(msg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Warn(string msg, Exception ex)
         {
+            LoggerInstance.Warn(msg, ex);
         }
         /// <summary> Write the debug log</summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Debug(string msg)
         {
+            LoggerInstance.Debug(msg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Debug(string svcName, string msg)
         {
+            LoggerInstance.Debug(GetCustomMessageString(svcName, msg));
         }
 
         /// <summary>
@@ -305,17 +351,20 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugFormat(string format, params object[] args)
         {
+            LoggerInstance.DebugFormat(format, args);
         }
 
         /// <summary>Write the info log</summary> 消息关键字:I.记录日志内容; 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Info(string msg)
         {
+            LoggerInstance.Info(msg);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Info(string svcName, string msg)
         {
+            LoggerInstance.Info(GetCustomMessageString(svcName, msg));
         }
 
         /// <summary>
@@ -324,6 +373,7 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void InfoFormat(string format, params object[] args)
         {
+            LoggerInstance.InfoFormat(format, args);
         }
 
         /// <summary>
@@ -332,7 +382,7 @@ namespace Core.Logger
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static object GetCustomMessageString(string svcName, string msg)
         {
-            return default;
+            return "[" + svcName + "] " + msg;
         }
     }
 }
