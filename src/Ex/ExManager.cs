@@ -1,3 +1,4 @@
+using Core.Global;
 using Core.Logger;
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,8 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RegisterExceptionHandlerType(Type type)
         {
+            exceptionHandlerType = type;
+            isRegisted = type != null;
         }
 
         private static bool isRegisted = false;
@@ -29,7 +32,7 @@ namespace Core.Ex
         /// <summary>
         /// 相关的异常的异常码列表，在这些range中的异常会被强制要求logout
         /// </summary>
-        private static List<string> logoutExceptionCodeList;
+        private static List<string> logoutExceptionCodeList = new List<string> { ApplicationContext.SessionExpired };
 
         /// <summary>
         /// 需要logout的回调方法
@@ -43,6 +46,7 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RegisterLogoutExcepCallBack(Action<string> action)
         {
+            logoutExcepCallBack = action;
         }
 
         /// <summary>
@@ -52,6 +56,37 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ProcessException(Exception ex, string exTitle, IExceptionHandler handler)
         {
+            MQLogHelper.Error(exTitle, ex);
+            ExternalException externalException = ex as ExternalException;
+            if (externalException != null && IsLogoutException(externalException))
+            {
+                logoutExcepCallBack?.Invoke(externalException.Code);
+                return;
+            }
+            if (handler == null)
+            {
+                return;
+            }
+            ExceptionArgs args = new ExceptionArgs();
+            AbstractCommonException commonException = ex as AbstractCommonException;
+            args.DtlMsg = commonException != null ? commonException.DtlMsg : ex.Message;
+            if (externalException != null)
+            {
+                args.Code = externalException.Code;
+                args.Desc = externalException.Desc;
+                args.SysEvtTraceId = externalException.SysEvtTraceId;
+            }
+            else if (ex is PlatformException platformException)
+            {
+                args.Code = platformException.Code;
+                args.Desc = platformException.Desc;
+            }
+            else if (ex is PluginException pluginException)
+            {
+                args.Code = pluginException.Code;
+                args.Desc = pluginException.Desc;
+            }
+            handler.HandleException(exTitle, args);
         }
 
 
@@ -63,6 +98,12 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void ProcessException(Exception ex, string exTitle, bool showWindow = false)
         {
+            IExceptionHandler handler = null;
+            if (showWindow && isRegisted)
+            {
+                handler = (IExceptionHandler)Activator.CreateInstance(exceptionHandlerType);
+            }
+            ProcessException(ex, exTitle, handler);
         }
 
         /// <summary>
@@ -72,7 +113,7 @@ namespace Core.Ex
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static bool IsLogoutException(ExternalException exception)
         {
-            return default;
+            return logoutExceptionCodeList.Contains(exception.Code);
         }
     }
 }
