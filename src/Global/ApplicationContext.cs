@@ -32,7 +32,11 @@ namespace Core.Global
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                if (instance == null)
+                {
+                    instance = new ApplicationContext();
+                }
+                return instance;
             }
         }
 
@@ -43,11 +47,12 @@ namespace Core.Global
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return hw;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                hw = value;
             }
         }
     }

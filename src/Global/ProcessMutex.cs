@@ -27,13 +27,18 @@ namespace Core.Global
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                if (processMutex == null)
+                {
+                    processMutex = new ProcessMutex();
+                }
+                return processMutex;
             }
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private ProcessMutex()
         {
+            mutexName = AppDomain.CurrentDomain.FriendlyName;
         }
 
         private bool hx;
@@ -46,11 +51,12 @@ namespace Core.Global
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             get
             {
-                return default;
+                return hx;
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
+                hx = value;
             }
         }
 
@@ -60,7 +66,10 @@ namespace Core.Global
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool CheckProcessRunning()
         {
-            return default;
+            bool createdNew;
+            mutex = new System.Threading.Mutex(true, mutexName, out createdNew);
+            IsRunning = !createdNew;
+            return IsRunning;
         }
 
         /// <summary>
@@ -69,6 +78,15 @@ namespace Core.Global
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public void DisPoseMutex()
         {
+            if (mutex != null)
+            {
+                if (!IsRunning)
+                {
+                    mutex.ReleaseMutex();
+                }
+                mutex.Dispose();
+                mutex = null;
+            }
         }
 
     }
