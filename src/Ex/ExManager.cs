@@ -68,8 +68,7 @@ namespace Core.Ex
                 return;
             }
             ExceptionArgs args = new ExceptionArgs();
-            AbstractCommonException commonException = ex as AbstractCommonException;
-            args.DtlMsg = commonException != null ? commonException.DtlMsg : ex.Message;
+            args.DtlMsg = ex is AbstractCommonException commonException ? commonException.DtlMsg : ex.Message;
             if (externalException != null)
             {
                 args.Code = externalException.Code;

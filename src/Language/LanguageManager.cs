@@ -39,7 +39,6 @@ namespace Core.Language
             {
                 _curLangage = value;
             }
-
         }
 
         /// <summary>
